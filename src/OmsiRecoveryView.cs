@@ -257,7 +257,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
 
         #region Private methods
 
-    	private void OnFilterTextChanged(object sender, EventArgs e)
+    	private void OnFilterTextChanged(object sender, System.EventArgs e)
         {
             foreach (DataGridViewRow dataGridViewRow in packagesDataGridView.Rows)
             {
@@ -288,7 +288,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
             }
         }
 
-        private void HandleStartButtonClick(object sender, EventArgs e)
+        private void HandleStartButtonClick(object sender, System.EventArgs e)
         {
             // Requires a selected package whose Value is a FirmwareVersion; the cast throws
             // otherwise.
@@ -296,12 +296,12 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
                 (FirmwareVersion)installedDataPackages.SelectedDataPackage.Value);
         }
 
-        private void HandleAutoCheckBoxCheckedChanged(object sender, EventArgs e)
+        private void HandleAutoCheckBoxCheckedChanged(object sender, System.EventArgs e)
         {
             presenter.AutoUpdateList = autoCheckBox.Checked;
         }
 
-        private void HandleUpdateListButtonClick(object sender, EventArgs e)
+        private void HandleUpdateListButtonClick(object sender, System.EventArgs e)
         {
             presenter.HandleUpdateListButtonClick();
         }

@@ -111,11 +111,11 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
                 if (filterType == DataGridViewFilteredColumn.Filter.TextBoxLikeFilter)
                 {
                     int offset = cellBounds.Bottom;
-                    Size size = Size;
+                    Size size = cellBounds.Size;
                     // Four pixels narrower than the cell, then three more, so the box is 7 px
                     // narrower than the header.
                     size.Width -= 4;
-                    filterControl.Size = new Size(size.Width - 3, size.Height - 2);
+                    filterControl.Size = new Size(size.Width - 3, filterControl.Height);
                     // The box sits 8 px above the cell bottom, leaving room for the border drawn
                     // below it.
                     filterControl.Location = new Point(cellBounds.Location.X + 3, offset - filterControl.Height - 8);

@@ -25,7 +25,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
         public DataGridViewFilteredColumn()
         {
             // The custom header cell is what lays out and frames the filter control when painted.
-            HeaderCellCore = new CustomPaintedColumnHeaderCell();            
+            HeaderCell = new CustomPaintedColumnHeaderCell();            
             ApplyHeaderCell();
         }
 
@@ -107,8 +107,10 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
                                                               text.Substring(0, filterTextBox.SelectionStart),
                                                               ".",
                                                               text.Substring(filterTextBox.SelectionStart + filterTextBox.SelectionLength));
-                           // The caret is placed just after the inserted dot.
+                           // The caret is placed just after the inserted dot, and the key's own
+                           // character is dropped so that the dot is not typed twice.
                            filterTextBox.SelectionStart = selectionStart + 1;
+                           args.SuppressKeyPress = true;
                        };
                 return textBox;
             }

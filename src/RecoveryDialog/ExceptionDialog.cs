@@ -40,7 +40,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             Clipboard.SetDataObject(value.ToString(), true);
         }
         
-        private void OnCopyButtonClick(object sender, EventArgs e)
+        private void OnCopyButtonClick(object sender, System.EventArgs e)
         {
             // Clipboard calls need a single-threaded apartment (STA) thread, so copy directly only
             // when the current thread already is one.

@@ -48,7 +48,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
         {
             MethodInvoker mi = null;
 
-            // Error must be set and the form disposed on the UI thread, so calls from other
+            // Error must be set and the form closed on the UI thread, so calls from other
             // threads are re-invoked there.
             if (InvokeRequired)
             {
@@ -61,10 +61,10 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             }
             else
             {
-                // Error is set before Dispose, so whoever showed the dialog finds it set once the
+                // Error is set before Close, so whoever showed the dialog finds it set once the
                 // dialog has closed.
                 Error = softwareUpdateError;
-                this.Dispose();
+                this.Close();
             }
         }
         
