@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Nokia.CareSuite.PlugIns.OmsiRecovery;
@@ -35,7 +36,11 @@ namespace Tests
                 Assert.False(harness.Find<Button>("findOnlineButton").Enabled);
                 var grid = harness.Find<DataGridView>("packagesDataGridView");
                 Assert.Equal(new[] { "Code", "Variant Name", "Version" }, grid.Columns.Cast<DataGridViewColumn>().Select(column => column.HeaderText));
-                Assert.All(grid.Columns.Cast<DataGridViewFilteredColumn>(), column => Assert.Same(grid, column.FilterControl.Parent));
+                // Painting the headers lays each filter box out inside its own column's header.
+                foreach (DataGridViewFilteredColumn column in grid.Columns)
+                {
+                    Harness.WaitFor(() => grid.GetCellDisplayRectangle(column.Index, -1, false).Contains(column.FilterControl.Bounds));
+                }
             }
         }
 
@@ -102,6 +107,15 @@ namespace Tests
                     column.FilterControl.Text = string.Empty;
                 }
                 Assert.Equal(3, visibleCodes().Length);
+
+                // The "." key puts one dot at the caret.
+                var versionBox = (TextBox)columns[2].FilterControl;
+                versionBox.Text = "0204";
+                versionBox.SelectionStart = 2;
+                var dotKey = new KeyEventArgs(Keys.OemPeriod);
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(versionBox, new object[] { dotKey });
+                Assert.Equal("02.04", versionBox.Text);
+                Assert.True(dotKey.SuppressKeyPress);
             }
         }
 
@@ -114,24 +128,32 @@ namespace Tests
             {
                 var firmware = new FirmwareVersion("059W2Q1", "Euro Black", "1", Path.Combine(harness.Folder, packageFile));
                 var updatePhone = new UpdatePhone(harness.Omsi.GetModule(), new Connection("USB-1"), new PhoneIdentifier(string.Empty, string.Empty, string.Empty));
-                var dialog = new RecordingDialogView();
-                new RecoveryDialogPresenter(dialog, new RecoveryDialogModel(updatePhone, firmware, "RM-1059")).HandleRecoveryDialogViewLoad();
-                Assert.True(dialog.Closed.WaitOne(10000));
+                Exception error;
+                int progress;
+                using (var window = new Form())
+                using (var dialog = new RecoveryDialogView(updatePhone, firmware, "RM-1059"))
+                {
+                    window.Show();
+                    dialog.ShowDialog(window);
+                    Assert.True(window.Enabled);
+                    error = dialog.Error;
+                    progress = ((PlugInStatus)dialog.Controls.Find("plugInStatus", true)[0]).ProgressBar.Value;
+                }
 
                 var view = new RecordingView();
-                new OmsiRecoveryPresenter(view, harness.Model()).HandleOperationCompleted(dialog.Error);
+                new OmsiRecoveryPresenter(view, harness.Model()).HandleOperationCompleted(error);
 
                 ActionReport report = harness.Reports.Single();
                 Assert.Equal(status, report.Status);
-                Assert.Same(dialog.Error, report.Error);
+                Assert.Same(error, report.Error);
                 if (status == ActionStatus.Success)
                 {
-                    Assert.Equal(100, dialog.LastProgress);
+                    Assert.Equal(100, progress);
                     Assert.Equal("USB recovery completed.", view.Messages.Single());
                 }
                 else
                 {
-                    Assert.IsType<FileNotFoundException>(dialog.Error);
+                    Assert.IsType<FileNotFoundException>(error);
                     Assert.Equal("Failed to recover phone with USB.", view.Messages.Single());
                 }
             }
@@ -165,26 +187,6 @@ namespace Tests
             uiThread.Start();
             uiThread.Join();
             Assert.Equal("phone did not answer\r\n" + error.StackTrace, copied);
-        }
-
-        private sealed class RecordingDialogView : IRecoveryDialogView
-        {
-            public readonly ManualResetEvent Closed = new ManualResetEvent(false);
-
-            public int LastProgress { get; private set; }
-
-            public Exception Error { get; private set; }
-
-            public void SetOperationStatus(int progressPercentage, string message, ProgressBarState progressState)
-            {
-                LastProgress = progressPercentage;
-            }
-
-            public void CloseRecoveryDialog(Exception recoveryError)
-            {
-                Error = recoveryError;
-                Closed.Set();
-            }
         }
     }
 }
