@@ -86,6 +86,19 @@ namespace Tests
             return view;
         }
 
+        /// <summary>
+        /// Opens the product type and presses "Update list", then waits until the grid lists the
+        /// given number of packages.
+        /// </summary>
+        public DataGridView ListPackages(string productType, int count)
+        {
+            Product.Open(productType);
+            Find<Button>("updateButton").PerformClick();
+            var grid = Find<DataGridView>("packagesDataGridView");
+            WaitFor(() => grid.Rows.Count == count);
+            return grid;
+        }
+
         public T Find<T>(string name) where T : Control
         {
             return (T)view.Controls.Find(name, true)[0];

@@ -50,11 +50,7 @@ namespace Tests
             using (var harness = new Harness())
             {
                 harness.ShowView();
-                harness.Product.Open("RM-1059");
-                harness.Find<Button>("updateButton").PerformClick();
-
-                var grid = harness.Find<DataGridView>("packagesDataGridView");
-                Harness.WaitFor(() => grid.Rows.Count == 3);
+                var grid = harness.ListPackages("RM-1059", 3);
                 Assert.Equal(new object[] { "059W2R4", "Asia White", "02040.15235.36002" }, grid.Rows[1].Cells.Cast<DataGridViewCell>().Select(cell => cell.Value));
                 Assert.True(harness.Find<Button>("startButton").Enabled);
                 Assert.True(harness.Find<CheckBox>("usbDeadCheckBox").Checked);
@@ -87,10 +83,7 @@ namespace Tests
             using (var harness = new Harness())
             {
                 harness.ShowView();
-                harness.Product.Open("RM-1059");
-                harness.Find<Button>("updateButton").PerformClick();
-                var grid = harness.Find<DataGridView>("packagesDataGridView");
-                Harness.WaitFor(() => grid.Rows.Count == 3);
+                var grid = harness.ListPackages("RM-1059", 3);
                 Func<string[]> visibleCodes = () => grid.Rows.Cast<DataGridViewRow>()
                     .Where(row => row.Visible).Select(row => (string)row.Cells[0].Value).ToArray();
                 var columns = grid.Columns.Cast<DataGridViewFilteredColumn>().ToArray();
