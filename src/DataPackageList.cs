@@ -115,8 +115,17 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
                                           item.ProductCode, 
                                           item.VariantName, 
                                           item.Version);
-                // Only the lookup entry is removed; the grid row stays visible.
+                // The grid row goes with the lookup entry, so no row is left that selects nothing.
                 removed = dataPackages.Remove(key);
+                foreach (DataGridViewRow row in dataPackagesView.Rows)
+                {
+                    if (removed && key.Equals(string.Format(CultureInfo.InvariantCulture, "{0}{1}{2}",
+                        row.Cells[ProductCodeId].Value, row.Cells[VariantNameId].Value, row.Cells[SoftwareVersionId].Value)))
+                    {
+                        dataPackagesView.Rows.Remove(row);
+                        break;
+                    }
+                }
             });
 
             return removed;

@@ -166,21 +166,27 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
 			recoveryInfoReader = new RecoveryUpdateInformation(omsi.GetModule(), connection);
 			ModelName = GetPhoneModelInformationForRecovery().ModelName;
 			// The read completes asynchronously; the callback fills SoftwareVersions and raises
-			// RecoveryInfoChanged a second time.
-			recoveryInfoReader.BeginRead(ModelName, HandleRecoveryInfoReadingCompleted, this);
+			// RecoveryInfoChanged a second time. The reader is the async state, so each read is
+			// ended on its own reader even when a later update has replaced the field.
+			recoveryInfoReader.BeginRead(ModelName, HandleRecoveryInfoReadingCompleted, recoveryInfoReader);
 		}
 
 		private void HandleRecoveryInfoReadingCompleted(IAsyncResult asyncResult)
 		{
+			// Reads that overlap end one at a time, so one's finally does not drop the state
+			// that another is still using.
+			lock (SoftwareVersions)
 			try
 			{
-				updateInformation = recoveryInfoReader.EndRead(asyncResult);
+				updateInformation = ((RecoveryUpdateInformation)asyncResult.AsyncState).EndRead(asyncResult);
 				UpdatePhone = new UpdatePhone(omsi.GetModule(), connection, new PhoneIdentifier(string.Empty, string.Empty, string.Empty));
 				SetSoftwareVersionsForRecovery();
 			}
 			catch (Exception ex)
 			{
 				Tracer<OmsiRecoveryModel>.WriteError(ex);
+				// As in UpdateList, a failed read leaves no stale packages listed.
+				SoftwareVersions.Clear();
 			}
 			finally
 			{

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Nokia.CareSuite.PlugIns.OmsiRecovery;
 using Nokia.CareSuite.PlugIns.OmsiRecovery.EventArgs;
@@ -31,7 +33,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PackageListRefusesDuplicatesRemovesOnlyTheLookupAndSelectsNothingWhenEmpty()
+        public void PackageListRefusesDuplicatesRemovesTheRowWithTheLookupAndSelectsNothingWhenEmpty()
         {
             var grid = new DataGridView { AllowUserToAddRows = false };
             grid.Columns.Add("code", "Code");
@@ -45,8 +47,11 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => list.Add(new SoftwareVersionItem("059W2Q1", "Euro Black", "1", null)));
             Assert.Equal(1, grid.Rows.Count);
 
+            list.Add(new SoftwareVersionItem("059W2R4", "Asia White", "1", null));
             Assert.True(list.Remove(package));
             Assert.Equal(1, grid.Rows.Count);
+            grid.Rows[0].Selected = true;
+            Assert.Equal("059W2R4", list.SelectedDataPackage.ProductCode);
             Assert.False(list.Remove(package));
         }
 
@@ -76,6 +81,19 @@ namespace Tests
                 Assert.False(model.UpdateList(true));
                 Assert.Equal(5, count());
                 Assert.False(raised[4].CanStartRecover);
+
+                // Two reads that overlap, the second for another product type: both start before
+                // either ends, and they end in the order they started. The later one's packages
+                // stay listed.
+                Task.Factory.StartNew(() =>
+                {
+                    harness.Product.Open("RM-1059");
+                    model.UpdateList(true);
+                    harness.Product.Open("RM-1120");
+                    model.UpdateList(true);
+                }, CancellationToken.None, TaskCreationOptions.None, new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler).Wait();
+                Harness.WaitFor(() => count() == 9);
+                Assert.Equal("05K1234", Assert.Single(raised[8].SoftwareVersions).ProductCode);
             }
         }
 

@@ -125,7 +125,10 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
                     ControlPaint.DrawBorder(graphics, borderRect, DataGridView.GridColor, ButtonBorderStyle.Solid);
                     // The background fill matches the box's colour, so the borderless text box
                     // looks like one framed field.
-                    graphics.FillRectangle(new SolidBrush(filterControl.BackColor), backgroundRect);
+                    using (SolidBrush background = new SolidBrush(filterControl.BackColor))
+                    {
+                        graphics.FillRectangle(background, backgroundRect);
+                    }
                 }
                 else if (filterType == DataGridViewFilteredColumn.Filter.ComboBoxLikeFilter)
                 {

@@ -41,7 +41,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
             {
                 filterType = value;
                 // Changing the type replaces the control: the old one is removed from the grid and
-                // a new one created and added.
+                // disposed, and a new one created and added.
                 ApplyHeaderCell();
             }
         }
@@ -158,6 +158,10 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
         private void ApplyHeaderCell()
         {
             DetachFilterControl();
+            if (filterControl != null)
+            {
+                filterControl.Dispose();
+            }
             filterControl = CreateFilterControl();
             AttachFilterControl();
         }

@@ -63,14 +63,17 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
         /// </summary>
         private void HandleRecoveryCompleted(IAsyncResult asyncResult)
         {
+            bool ended = false;
             try
             {
                 // EndRefurbish rethrows any failure of the operation. A failure is passed on as
-                // the event's error; null means success.
+                // the event's error; null means success. A subscriber's own exception is not
+                // caught, so the event is never raised twice.
                 phoneUpdater.EndRefurbish(asyncResult);
+                ended = true;
                 OnRecoveryCompleted(new RecoveryCompletedEventArgs(null));
             }
-            catch (Exception exception)
+            catch (Exception exception) when (!ended)
             {
                 OnRecoveryCompleted(new RecoveryCompletedEventArgs(exception));
             }
