@@ -91,7 +91,7 @@ namespace Tests
                     model.UpdateList(true);
                     harness.Product.Open("RM-1120");
                     model.UpdateList(true);
-                }, CancellationToken.None, TaskCreationOptions.None, new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler).Wait();
+                }, CancellationToken.None, TaskCreationOptions.None, new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler);
                 Harness.WaitFor(() => count() == 9);
                 Assert.Equal("05K1234", Assert.Single(raised[8].SoftwareVersions).ProductCode);
             }
