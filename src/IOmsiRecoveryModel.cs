@@ -107,8 +107,8 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
         /// Shows software update succeeded dialog
         /// </summary>
         /// <param name="message"></param>
-        /// <param name="sucess"></param>
-        void ShowSoftwareUpdateSucceeded(string message, bool sucess);
+        /// <param name="success"></param>
+        void ShowSoftwareUpdateSucceeded(string message, bool success);
 
         /// <summary>
         /// Shows software update failed dialog

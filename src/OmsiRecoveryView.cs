@@ -222,16 +222,16 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
             }
         }
 
-        void IOmsiRecoveryView.ShowSoftwareUpdateSucceeded(string message, bool sucess)
+        void IOmsiRecoveryView.ShowSoftwareUpdateSucceeded(string message, bool success)
         {
             if (InvokeRequired)
             {
-                Invoke((MethodInvoker)(() => ((IOmsiRecoveryView)this).ShowSoftwareUpdateSucceeded(message, sucess)));
+                Invoke((MethodInvoker)(() => ((IOmsiRecoveryView)this).ShowSoftwareUpdateSucceeded(message, success)));
                 return;
             }
 
             // The same message is shown with a Success or Aborted caption depending on the flag.
-            using (var dialog = new MessageDialog(message, sucess ? Resources.Success : Resources.Aborted))
+            using (var dialog = new MessageDialog(message, success ? Resources.Success : Resources.Aborted))
             {
                 dialog.ShowDialog(this);
             }

@@ -34,7 +34,7 @@ namespace Tests
         {
         }
 
-        public void ShowSoftwareUpdateSucceeded(string message, bool sucess)
+        public void ShowSoftwareUpdateSucceeded(string message, bool success)
         {
             Messages.Add(message);
         }
