@@ -264,12 +264,12 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
                 // Each cell value must be non-null, since ToString is called on it directly;
                 // filtering runs over every row, including rows already hidden.
                 var productCode = dataGridViewRow.Cells[ProductCode.Name].Value.ToString();
-                var productClodeFlt = ProductCode.FilterControl.Text;
-                var codeMatches = productCode.IndexOf(productClodeFlt, StringComparison.OrdinalIgnoreCase) >= 0;
+                var productCodeFlt = ProductCode.FilterControl.Text;
+                var codeMatches = productCode.IndexOf(productCodeFlt, StringComparison.OrdinalIgnoreCase) >= 0;
 
-                var productName = dataGridViewRow.Cells[VariantName.Name].Value.ToString();
-                var productNameFlt = VariantName.FilterControl.Text;
-                var nameMatches = productName.IndexOf(productNameFlt, StringComparison.OrdinalIgnoreCase) >= 0;
+                var variantName = dataGridViewRow.Cells[VariantName.Name].Value.ToString();
+                var variantNameFlt = VariantName.FilterControl.Text;
+                var nameMatches = variantName.IndexOf(variantNameFlt, StringComparison.OrdinalIgnoreCase) >= 0;
 
                 var productVersion = dataGridViewRow.Cells[Version.Name].Value.ToString();
                 var productVersionFlt = Version.FilterControl.Text;
@@ -279,7 +279,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
                 // ignoring case; an empty filter matches every row, so clearing all filters shows
                 // every package. For example, code filter "05" keeps "RM-1059" but hides
                 // "RM-1120".
-                if (codeMatches && nameMatches != false && versionMatches != false)
+                if (codeMatches && nameMatches && versionMatches)
                 {
                     dataGridViewRow.Visible = true;
                     continue;
