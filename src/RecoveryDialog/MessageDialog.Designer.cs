@@ -29,7 +29,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MessageDialog));
             this.careSuiteButtonPanel1 = new Nokia.CareSuite.UI.Controls.CareSuiteButtonPanel();
-            this.buttonThree = new Nokia.CareSuite.UI.Controls.CareSuiteButton();
+            this.closeButton = new Nokia.CareSuite.UI.Controls.CareSuiteButton();
             this.errorMessageLabel = new System.Windows.Forms.Label();
             this.errorPictureBox = new System.Windows.Forms.PictureBox();
             this.careSuiteButtonPanel1.SuspendLayout();
@@ -38,23 +38,23 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             // 
             // careSuiteButtonPanel1
             // 
-            this.careSuiteButtonPanel1.Controls.Add(this.buttonThree);
+            this.careSuiteButtonPanel1.Controls.Add(this.closeButton);
             this.careSuiteButtonPanel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.careSuiteButtonPanel1.Location = new System.Drawing.Point(0, 145);
             this.careSuiteButtonPanel1.Name = "careSuiteButtonPanel1";
             this.careSuiteButtonPanel1.Size = new System.Drawing.Size(390, 63);
             this.careSuiteButtonPanel1.TabIndex = 1;
             // 
-            // buttonThree
+            // closeButton
             // 
-            this.buttonThree.BackColor = System.Drawing.Color.Transparent;
-            this.buttonThree.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonThree.Location = new System.Drawing.Point(274, 16);
-            this.buttonThree.Name = "buttonThree";
-            this.buttonThree.Size = new System.Drawing.Size(94, 35);
-            this.buttonThree.TabIndex = 13;
-            this.buttonThree.Text = "Close";
-            this.buttonThree.UseVisualStyleBackColor = false;
+            this.closeButton.BackColor = System.Drawing.Color.Transparent;
+            this.closeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.closeButton.Location = new System.Drawing.Point(274, 16);
+            this.closeButton.Name = "closeButton";
+            this.closeButton.Size = new System.Drawing.Size(94, 35);
+            this.closeButton.TabIndex = 13;
+            this.closeButton.Text = "Close";
+            this.closeButton.UseVisualStyleBackColor = false;
             // 
             // errorMessageLabel
             // 
@@ -99,7 +99,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             this.Name = "MessageDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Warning";
-            this.Load += new System.EventHandler(this.WarningDialog_Load);
+            this.Load += new System.EventHandler(this.MessageDialog_Load);
             this.careSuiteButtonPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.errorPictureBox)).EndInit();
             this.ResumeLayout(false);
@@ -111,6 +111,6 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
         private Nokia.CareSuite.UI.Controls.CareSuiteButtonPanel careSuiteButtonPanel1;
         private System.Windows.Forms.Label errorMessageLabel;
         private System.Windows.Forms.PictureBox errorPictureBox;
-        private Nokia.CareSuite.UI.Controls.CareSuiteButton buttonThree;
+        private Nokia.CareSuite.UI.Controls.CareSuiteButton closeButton;
     }
 }

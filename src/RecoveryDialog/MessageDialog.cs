@@ -27,7 +27,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             this.Icon = Properties.Resources.UsbRecovery;
         }
         
-        private void WarningDialog_Load(object sender, EventArgs e)
+        private void MessageDialog_Load(object sender, EventArgs e)
         {
             // Resizes the form by the gap between the label's preferred height and its current
             // height, so long messages are not clipped. Example: current 100, preferred 140 gives
