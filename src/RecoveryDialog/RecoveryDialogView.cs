@@ -44,26 +44,19 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.RecoveryDialog
             }
         }
         
-        public void CloseRecoveryDialog(Exception softwareUpdateError)
+        public void CloseRecoveryDialog(Exception recoveryError)
         {
-            MethodInvoker mi = null;
-
             // Error must be set and the form closed on the UI thread, so calls from other
             // threads are re-invoked there.
             if (InvokeRequired)
             {
-                if (mi == null)
-                {
-                    mi = delegate { this.CloseRecoveryDialog(softwareUpdateError); };
-                }
-                
-                Invoke(mi);
+                Invoke(new MethodInvoker(delegate { this.CloseRecoveryDialog(recoveryError); }));
             }
             else
             {
                 // Error is set before Close, so whoever showed the dialog finds it set once the
                 // dialog has closed.
-                Error = softwareUpdateError;
+                Error = recoveryError;
                 this.Close();
             }
         }
