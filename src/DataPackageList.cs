@@ -78,10 +78,9 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
                                            item.ProductCode,
                                            item.VariantName, 
                                            item.Version);
-                SoftwareVersionItem softwareVersionItem = new SoftwareVersionItem(item.ProductCode, item.VariantName, item.Version, item.Value);
                 // Adding a second package with the same three values throws ArgumentException
                 // before its row is added.
-                dataPackages.Add(key, softwareVersionItem);
+                dataPackages.Add(key, new SoftwareVersionItem(item.ProductCode, item.VariantName, item.Version, item.Value));
 
                 DataGridViewRow row = new DataGridViewRow();
                 row.CreateCells(dataPackagesView, item.ProductCode, item.VariantName, item.Version);
@@ -94,8 +93,7 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery
             ControlExtensions.InvokeIfNeeded(dataPackagesView, () =>
             {
                 // Clearing is skipped only when both the lookup and the grid are already empty.
-                int count = dataPackages.Count;
-                if (count.Equals(0))
+                if (dataPackages.Count.Equals(0))
                     if (dataPackagesView.Rows.Count.Equals(0))
                         return;
 
