@@ -110,17 +110,12 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
                 // column resizing and scrolling.
                 if (filterType == DataGridViewFilteredColumn.Filter.TextBoxLikeFilter)
                 {
-                    int offset = cellBounds.Bottom;
-                    Size size = cellBounds.Size;
-                    // Four pixels narrower than the cell, then three more, so the box is 7 px
-                    // narrower than the header.
-                    size.Width -= 4;
-                    filterControl.Size = new Size(size.Width - 3, filterControl.Height);
+                    // The box is 7 px narrower than the header.
+                    filterControl.Size = new Size(cellBounds.Width - 7, filterControl.Height);
                     // The box sits 8 px above the cell bottom, leaving room for the border drawn
                     // below it.
-                    filterControl.Location = new Point(cellBounds.Location.X + 3, offset - filterControl.Height - 8);
-                    Point point = filterControl.Location;
-                    Rectangle borderRect = new Rectangle(point.X - 1, filterControl.Location.Y - 3, filterControl.Bounds.Width + 2, filterControl.Bounds.Height + 7);
+                    filterControl.Location = new Point(cellBounds.Location.X + 3, cellBounds.Bottom - filterControl.Height - 8);
+                    Rectangle borderRect = new Rectangle(filterControl.Location.X - 1, filterControl.Location.Y - 3, filterControl.Bounds.Width + 2, filterControl.Bounds.Height + 7);
                     Rectangle backgroundRect = new Rectangle(borderRect.X + 1, borderRect.Y + 1, borderRect.Width - 2, borderRect.Height - 2);
                     ControlPaint.DrawBorder(graphics, borderRect, DataGridView.GridColor, ButtonBorderStyle.Solid);
                     // The background fill matches the box's colour, so the borderless text box
@@ -132,13 +127,11 @@ namespace Nokia.CareSuite.PlugIns.OmsiRecovery.Controls
                 }
                 else if (filterType == DataGridViewFilteredColumn.Filter.ComboBoxLikeFilter)
                 {
-                    int offset = cellBounds.Bottom;
                     filterControl.Size = new Size(Size.Width - 7, Size.Height);
                     // The combo box keeps the full cell height and sits 5 px above the cell
                     // bottom; its border hugs it by 1 px.
-                    filterControl.Location = new Point(cellBounds.Location.X + 3, offset - filterControl.Height - 5);
-                    Point point = filterControl.Location;
-                    Rectangle borderRect = new Rectangle(point.X - 1, filterControl.Location.Y - 1, filterControl.Bounds.Width + 2, filterControl.Bounds.Height + 2);
+                    filterControl.Location = new Point(cellBounds.Location.X + 3, cellBounds.Bottom - filterControl.Height - 5);
+                    Rectangle borderRect = new Rectangle(filterControl.Location.X - 1, filterControl.Location.Y - 1, filterControl.Bounds.Width + 2, filterControl.Bounds.Height + 2);
                     ControlPaint.DrawBorder(graphics, borderRect, DataGridView.GridColor, ButtonBorderStyle.Solid);
                 }
             }
